@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Parking_Right : MonoBehaviour {
+	//This script is in Right trigger	
+	
+	public void OnTriggerEnter(Collider ParkingArea)
+	{
+		if(ParkingArea.gameObject.tag == "Player")
+		{
+		// Touching the right edge trigger blocks completion until the car leaves it.
+		ParkingTrigger.Isouter_RightCollider = true;
+		}
+	}
+	
+	public void OnTriggerExit(Collider ParkingArea)
+	{
+		if(ParkingArea.gameObject.tag == "Player")
+		{
+		ParkingTrigger.Isouter_RightCollider = false;	
+		}
+	
+	}
+}
