@@ -69,10 +69,10 @@ void Update()
 		}
 }
 
-public void OnTriggerEnter(Collider ParkingArea)
+public void OnTriggerEnter(Collider other)
 	{
 //		- Inner collider is for Checking if player car is inside on not	
-		if(ParkingArea.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{
 		IsinnerCollider = true;
 		
@@ -80,9 +80,9 @@ public void OnTriggerEnter(Collider ParkingArea)
 		}
 	}
 
-public void OnTriggerExit(Collider ParkingArea)
+public void OnTriggerExit(Collider other)
 	{
-		if(ParkingArea.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{
 		IsinnerCollider = false;
 		}

@@ -3,18 +3,18 @@ using UnityEngine;
 public class Parking_Buttom : MonoBehaviour {
 	//This script is in lower trigger
 	
-	public void OnTriggerEnter(Collider ParkingArea)
+	public void OnTriggerEnter(Collider other)
 	{
-	if(ParkingArea.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 	// Touching the lower edge trigger blocks completion until the car leaves it.
 	ParkingTrigger.Isouter_ButtomCollider = true;
 		}
 	}
 	
-	public void OnTriggerExit(Collider ParkingArea)
+	public void OnTriggerExit(Collider other)
 	{
-		if(ParkingArea.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{
 		ParkingTrigger.Isouter_ButtomCollider = false;
 		}

@@ -3,18 +3,18 @@ using UnityEngine;
 public class Parking_Right : MonoBehaviour {
 	//This script is in Right trigger	
 	
-	public void OnTriggerEnter(Collider ParkingArea)
+	public void OnTriggerEnter(Collider other)
 	{
-		if(ParkingArea.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{
 		// Touching the right edge trigger blocks completion until the car leaves it.
 		ParkingTrigger.Isouter_RightCollider = true;
 		}
 	}
 	
-	public void OnTriggerExit(Collider ParkingArea)
+	public void OnTriggerExit(Collider other)
 	{
-		if(ParkingArea.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{
 		ParkingTrigger.Isouter_RightCollider = false;	
 		}
