@@ -18,7 +18,7 @@ public GameObject PlayerCar;
 
 private bool parked ;
 
- private CarGameplay parking;
+ private CarGameplay gameplay;
 
 void Start()
 {
@@ -28,7 +28,7 @@ IsinnerCollider = false;
 	Isouter_ButtomCollider = false;
 	Isouter_LeftCollider = false;
 	Isouter_RightCollider = false;
-	parking = (CarGameplay)FindObjectOfType(typeof(CarGameplay));
+	gameplay = (CarGameplay)FindObjectOfType(typeof(CarGameplay));
 	parked = false;
 	}
 
@@ -59,7 +59,7 @@ void Update()
 						{
 							
 							Debug.Log("Parked");
-							parking.LeveComplete();
+							gameplay.LeveComplete();
 							
 							parked =true;
 						}
